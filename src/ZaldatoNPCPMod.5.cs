@@ -1071,7 +1071,7 @@ namespace BrisaNix
 												agent222.relationships.SetRelInitial(agent, "Aligned");
 												agent.relationships.SetRelInitial(agent222, "Aligned");
 												float num39 = agent222.health;
-												int healthMax = agent222.healthMax;
+												float healthMax = agent222.healthMax;
 											}
 										}
 									}
@@ -1475,8 +1475,8 @@ namespace BrisaNix
 									bullet.damage = 30;
 									bullet.speed = 6;
 								}
-								// healthMax / 2 is integer division. For example, 99 max gives a
-								// threshold of 49.
+								// healthMax is a float, so the threshold is exact half: 99 max gives
+								// 49.5.
 								if (agent.agentRealName.Contains("Hard-Working") && agent.gaveBlood >= 7 && agent.isPlayer == 0 && !agent.dead && agent.health < agent.healthMax / 2)
 								{
 									if (!agent.statusEffects.hasTrait("RealizedPain[MNPCP]"))

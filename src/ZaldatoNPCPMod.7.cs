@@ -8,8 +8,6 @@ using UnityEngine.UI;
 
 namespace BrisaNix
 {
-
-    [BepInPlugin("Zaldato.streetsofrogue.NPCPrefixes", "Zaldato's NPC Prefixes", "1.2.0")]
     public partial class ZaldatoNPCPMod: BaseUnityPlugin
     {
         public partial class MyPatches
