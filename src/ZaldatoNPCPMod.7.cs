@@ -223,7 +223,7 @@ namespace BrisaNix
                 {
                     return false;
                 }
-                if (__instance.agentName == "LaztRule[MNPCP]")
+                if (__instance.agentName == "TalnotiaRule[MNPCP]")
                 {
                     return false;
                 }
