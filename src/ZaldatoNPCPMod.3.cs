@@ -273,10 +273,10 @@ namespace BrisaNix
                     // A ShockShield attacker regains 10 health from hitting an electrocuted
                     // target, but only while below its maximum health.
                     if (isAgent.statusEffects.hasStatusEffect("Electrocuted") && causedByAgent.statusEffects.hasStatusEffect("ShockShield[MNPCP]") && damagerObject.isMelee && causedByAgent.health < causedByAgent.healthMax) { causedByAgent.statusEffects.ChangeHealth(10); }
-                    // The count is halved with integer division before it becomes a float. With 1
-                    // sword relic the total is 2x, and with 3 relics it is 3x. The bonus applies
-                    // only to sword-type weapons and only while the attacker is at full health.
-                    if (causedByAgent.inventory.HasItem("ItemMNPCP_RelicHeroSword") && damagerObject.isMelee && causedByAgent.health >= causedByAgent.healthMax) { float count = causedByAgent.inventory.FindItem("ItemMNPCP_RelicHeroSword").invItemCount / 2; float total = 2f + count; if (causedByAgent.inventory.equippedWeapon.invItemName == "Sword" || causedByAgent.inventory.equippedWeapon.invItemName == "PlasmaSword" || causedByAgent.inventory.equippedWeapon.invItemName == "FlamingSword") { if (__result != 9999) { __result = (int)(__result * total); } } }
+                    // The total is 2x plus half the relic count: 1 sword relic gives 2.5x and
+                    // each extra one adds 0.5x. The bonus applies only to sword-type weapons and
+                    // only while the attacker is at full health.
+                    if (causedByAgent.inventory.HasItem("ItemMNPCP_RelicHeroSword") && damagerObject.isMelee && causedByAgent.health >= causedByAgent.healthMax) { float count = causedByAgent.inventory.FindItem("ItemMNPCP_RelicHeroSword").invItemCount / 2f; float total = 2f + count; if (causedByAgent.inventory.equippedWeapon.invItemName == "Sword" || causedByAgent.inventory.equippedWeapon.invItemName == "PlasmaSword" || causedByAgent.inventory.equippedWeapon.invItemName == "FlamingSword") { if (__result != 9999) { __result = (int)(__result * total); } } }
                     // Purification multiplies bat melee damage on a living target by 6.
                     if (causedByAgent.statusEffects.hasStatusEffect("Purification[MNPCP]") && !isAgent.dead && causedByAgent.inventory.equippedWeapon.invItemName == "BaseballBat" && damagerObject.isMelee && __result != 9999) { __result = __result * 6; }
                     // Purification starts only when it is not already active, so further bat hits
