@@ -1270,11 +1270,11 @@ namespace BrisaNix
 									if (!agent.gc.agentList[num37].dead)
 									{
 										// Who is affected depends on who holds the relic. For a
-										// player holder it is agents aligned with the player. For
-										// an NPC holder it is agents the NPC sees as aligned.
+										// player holder it is agents hostile to the player. For
+										// an NPC holder it is agents the NPC sees as hostile.
 										// Agents with isPlayer values other than 0 or 1 have no
 										// targets.
-										if (((agent.isPlayer == 1) && (agent.gc.agentList[num37].relationships.GetRelationship(agent).relTypeCode == relStatus.Aligned)) || ((agent.isPlayer == 0) && (agent.relationships.GetRelationship(agent.gc.agentList[num37]).relTypeCode == relStatus.Aligned)))
+										if (((agent.isPlayer == 1) && (agent.gc.agentList[num37].relationships.GetRelationship(agent).relTypeCode == relStatus.Hostile)) || ((agent.isPlayer == 0) && (agent.relationships.GetRelationship(agent.gc.agentList[num37]).relTypeCode == relStatus.Hostile)))
 										{
 											Agent agent222 = agent.gc.agentList[num37];
 											if (agent222 != null)
