@@ -1824,11 +1824,10 @@ namespace BrisaNix
 									{
 									agent.agentRealName = "Weird " + agent.agentRealName;
 									// The rolled Ex values, each 0..3, become the stats directly,
-									// and they are crossed over: ExStrength sets endurance and
-									// ExToughness sets strength.
-									agent.SetEndurance(ExStrength);
+									// each setting the stat of its own name.
+									agent.SetEndurance(ExToughness);
 									agent.SetAccuracy(ExAccuracy);
-									agent.SetStrength(ExToughness);
+									agent.SetStrength(ExStrength);
 									agent.SetSpeed(ExSpeed);
 									agent.statusEffects.AddTrait("NoFollowers");
 									if (agent.gaveBlood < 1)
