@@ -2068,9 +2068,7 @@ namespace BrisaNix
 								}
 								if (agent.agentName == "Mayor" && Normal == 0)
 								{
-									// No space is added, so the name joins onto the existing one
-									// as a single word.
-									agent.agentRealName = "Some" + agent.agentRealName;
+									agent.agentRealName = "Some " + agent.agentRealName;
 								}
 								// bossCount is local to this method call, so the config value caps
 								// bosses per level load across all agents and stack passes. Each
