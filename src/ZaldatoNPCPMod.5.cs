@@ -415,8 +415,7 @@ namespace BrisaNix
 
 															if (num35 == 2)
 															{
-																// A three-bullet freeze fan that is lopsided: 0, +12
-																// and +24°.
+																// A three-bullet freeze fan: 0 and ±12°.
 																agent.gc.audioHandler.Play(agent, "FreezeRayFire");
 
 																Bullet bullet = agent.gc.spawnerMain.SpawnBullet(new Vector2(agent.curPosition.x, agent.curPosition.y), bulletStatus.FreezeRay2, agent);
@@ -430,7 +429,7 @@ namespace BrisaNix
 																bullet2.damage = 0;
 
 																Bullet bullet3 = agent.gc.spawnerMain.SpawnBullet(new Vector2(agent.curPosition.x, agent.curPosition.y), bulletStatus.FreezeRay2, agent);
-																bullet3.movement.RotateToAngle(agent.curAngle + 270f + 24f);
+																bullet3.movement.RotateToAngle(agent.curAngle + 270f - 12);
 																bullet3.speed = 9;
 																bullet3.damage = 0;
 															}
