@@ -396,10 +396,8 @@ namespace BrisaNix
 						{
 							case "RelicMerchant[MNPCP]":
 								int randomIndex = Random.Range(0, 5);
-								// The greeting index is fixed here, so the merchant always gives
-								// the same line. randomIndex is rolled but not read in this
-								// branch.
-								int playerInt = 2;
+								// The greeting is one of the five lines below, picked by the roll.
+								int playerInt = randomIndex;
 								if (playerInt == 0)
 								{
 									agent.Say("Need some powerups?");
