@@ -35,11 +35,10 @@ namespace BrisaNix.Items
         [RLSetup]
         public static void Setup()
         {
-			// The Russian name does not match the English one; it is kept exactly as it is.
 			RogueLibs.CreateCustomItem<ItemMNPCP_RelicBananaSlip>()
 			.WithName (new CustomNameInfo ("Potassium Slip")
 				{
-                    Russian = "Сдвоенный пистолет"
+                    Russian = "Калиевое скольжение"
                 })
             .WithDescription (new CustomNameInfo ("Your banana peels paralyze their victims.")
 				{
