@@ -152,7 +152,7 @@ namespace BrisaNix
 
 					// Colors are set directly on the hitbox rather than through named colors, so
 					// the customCharacterData names are not used for this agent.
-					__instance.agentHitboxScript.legsColor = new Color32(161, 26, 219, 0);
+					__instance.agentHitboxScript.legsColor = new Color32(161, 26, 219, 255);
 					__instance.agentHitboxScript.bodyColor = new Color32(161, 26, 219, 255);
 					__instance.agentHitboxScript.skinColor = new Color32(161, 26, 219, 255);
 					__instance.agentHitboxScript.eyesColor = new Color32(212, 21, 174, 255);
