@@ -540,6 +540,11 @@ namespace BrisaNix
 			patcher.Prefix(typeof(StatusEffects), nameof(StatusEffects.AddStatusEffect), new Type[] { typeof(string), typeof(bool), typeof(Agent), typeof(NetworkInstanceId), typeof(bool), typeof(int) });
 			patcher.Postfix(typeof(LoadLevel), nameof(LoadLevel.HomeBaseAgentSpawns));
 			patcher.Postfix(typeof(Agent), nameof(Agent.Interact), new Type[]{typeof(Agent)});
+			// Relic tier colours for the dragged item, the inventory slot and the item on the
+			// ground.
+			patcher.Postfix(typeof(InvInterface), nameof(InvInterface.ShowDraggedItem), nameof(MyPatches.ShowDraggedItem_MyPatch), new Type[] { typeof(InvItem) });
+			patcher.Postfix(typeof(InvSlot), nameof(InvSlot.SetColor), nameof(MyPatches.SetColor_MyPatch));
+			patcher.Postfix(typeof(Item), nameof(Item.UpdateItem));
 			
 			//Add Russian translations
 			AddRussianTranslations();

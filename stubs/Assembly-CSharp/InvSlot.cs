@@ -8,6 +8,12 @@ public class InvSlot : MonoBehaviour
     public Image itemImage;
     public Text itemAmountText;
 
+    /// <summary>The slot's item is shown in its own colour.</summary>
+    public void SetColor()
+    {
+        itemImage.color = Color.white;
+    }
+
     /// <summary>Shows the item's count.</summary>
     public void UpdateInvSlot()
     {

@@ -19,12 +19,13 @@ public class Item : PlayfieldObject
     /// <summary>The agent picks the item up.</summary>
     public void Interact(Agent agent)
     {
-        InvItem picked = agent.inventory.AddItem(invItem.invItemName, invItem.invItemCount);
+        agent.inventory.AddItem(invItem.invItemName, invItem.invItemCount);
         hasInteracted = true;
         gc.itemList.Remove(this);
         gc.moneyList.Remove(this);
     }
 
+    /// <summary>The item's frame on the level.</summary>
     public void UpdateItem()
     {
     }
