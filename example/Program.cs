@@ -39,9 +39,7 @@ namespace Example
             {
                 gc.spawnerMain.SpawnAgent(new Vector3(5f + 3f * i, 10f, 0f), null, NpcKinds[i]);
             }
-            var loadLevel = gc.gameObject.AddComponent<LoadLevel>();
-            loadLevel.gc = gc;
-            loadLevel.SetupMore4();
+            SetupLevel(gc);
             RunFrames(gc, 50);
 
             Console.WriteLine("Floor " + floor + (mutators.Length > 0 ? ", mutators: " + string.Join(" ", mutators) : ""));
@@ -70,6 +68,14 @@ namespace Example
             gc.elevatorUp = NewElevator(gc, 0, new Vector3(0f, 0f, 0f));
             gc.elevatorDown = NewElevator(gc, 1, new Vector3(40f, 40f, 0f));
             return gc;
+        }
+
+        /// <summary>The level's last setup stage, once its agents are placed.</summary>
+        public static void SetupLevel(GameController gc)
+        {
+            var loadLevel = gc.gameObject.AddComponent<LoadLevel>();
+            loadLevel.gc = gc;
+            loadLevel.SetupMore4();
         }
 
         /// <summary>Runs the agents' fixed frames.</summary>

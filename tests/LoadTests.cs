@@ -28,5 +28,29 @@ namespace ZaldatoNPCPMod.Tests
             StatusEffects effects = new GameObject().AddComponent<StatusEffects>();
             Assert.Equal(15, effects.GetStatusEffectTime("Sick[MNPCP]"));
         }
+
+        [Fact]
+        public void EditedSettingsTakeEffectOnTheNextLaunch()
+        {
+            var npcs = TestGame.Launch("[Percentage Mode]\nPercentage mode enabled = true\n[Prefix_Healthy]\nPrefix_Healthy_Percentage = 100\n", "3");
+
+            Assert.Equal(9, npcs.Count);
+            Assert.All(npcs.Where(n => n.Name != "TalnotiaRule[MNPCP]"), n => Assert.Equal("Healthy " + n.Name, n.RealName));
+        }
+
+        [Fact]
+        public void RegisteredNamesAnswerInTheGamesLanguage()
+        {
+            NameDB names = new GameObject().AddComponent<NameDB>();
+            Assert.Equal("Scared", names.GetName("Scared[MNPCP]", "StatusEffect"));
+            Assert.Equal("Boss Rush [MNPC Prefixes]", names.GetName("BossRush[MNPCP]", "Unlock"));
+            Assert.Equal("Potassium Slip", names.GetName("ItemMNPCP_RelicBananaSlip", "Item"));
+
+            names.language = "Russian";
+            Assert.Equal("Напуганный", names.GetName("Scared[MNPCP]", "StatusEffect"));
+            Assert.Equal("Калиевое скольжение", names.GetName("ItemMNPCP_RelicBananaSlip", "Item"));
+            Assert.Equal("I can try opening the config file for you. For free.", names.GetName("ZaldatoPrefixesWorkerSay2", "Dialogue"));
+            Assert.Equal("Hobo", names.GetName("Hobo", "Agent"));
+        }
     }
 }

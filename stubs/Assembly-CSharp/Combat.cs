@@ -6,6 +6,12 @@ public class Melee : PlayfieldObject
     public Agent agent;
     public MeleeContainerAnim meleeContainerAnim = new MeleeContainerAnim();
 
+    public void Awake()
+    {
+        isMelee = true;
+        playfieldObjectMelee = this;
+    }
+
     /// <summary>A swing at the game's pace: the animation speed starts at 1 each swing.</summary>
     public void Attack(bool specialAbility)
     {

@@ -43,13 +43,13 @@ public class RandomSelection : MonoBehaviour
         return element;
     }
 
-    /// <summary>The pick, by weight; null where there is no such table.</summary>
+    /// <summary>The pick, by weight; "Empty" where there is no such table or nothing in it.</summary>
     public string RandomSelect(string rName, string rType)
     {
         RandomList list = FindList(rName);
         if (list == null)
         {
-            return null;
+            return "Empty";
         }
         int total = 0;
         foreach (RandomElement element in list.elementList)
@@ -65,7 +65,7 @@ public class RandomSelection : MonoBehaviour
                 return FindList(element.rName) == null ? element.rName : RandomSelect(element.rName, rType);
             }
         }
-        return null;
+        return "Empty";
     }
 
     private RandomList FindList(string rName) => randomListTable.FindLast(l => l.rName == rName);
