@@ -9,7 +9,7 @@ using Xunit;
 namespace ZaldatoNPCPMod.Tests
 {
     /// <summary>Loads the plug-in once for the run, as the host does, into a game folder of its own.</summary>
-    public sealed class GameFixture
+    public sealed class GameFixture : IDisposable
     {
         public GameFixture()
         {
@@ -21,6 +21,8 @@ namespace ZaldatoNPCPMod.Tests
         public string GameRoot { get; }
 
         public string ConfigFile => Path.Combine(GameRoot, "BepInEx", "config", "Zaldato.streetsofrogue.NPCPrefixes.cfg");
+
+        public void Dispose() => Directory.Delete(GameRoot, true);
     }
 
     [CollectionDefinition("Game")]
@@ -69,6 +71,7 @@ namespace ZaldatoNPCPMod.Tests
                 }
                 process.WaitForExit();
             }
+            Directory.Delete(root, true);
             return npcs;
         }
     }

@@ -129,9 +129,19 @@ public class Agent : PlayfieldObject
     {
     }
 
+    /// <summary>A shop's stock: three picks from the agent's "SpecialInv" table.</summary>
     public void SetupSpecialInvDatabase()
     {
         specialInvDatabase = gameObject.AddComponent<InvDatabase>();
+        specialInvDatabase.agent = this;
+        for (int i = 0; i < 3; i++)
+        {
+            string itemName = gc.rnd.RandomSelect(agentName + "SpecialInv", "RandomItems");
+            if (itemName != "Empty")
+            {
+                specialInvDatabase.AddItem(itemName);
+            }
+        }
         hasSpecialInvDatabase = true;
     }
 
@@ -155,8 +165,11 @@ public class Agent : PlayfieldObject
     {
     }
 
+    /// <summary>The other agent interacts with this one and is offered its buttons.</summary>
     public void Interact(Agent otherAgent)
     {
+        agentInteractions.buttons.Clear();
+        agentInteractions.DetermineButtons(this, otherAgent, agentInteractions.buttons, agentInteractions.buttonsExtra, agentInteractions.buttonPrices);
     }
 
     /// <summary>Sets up a new agent of its kind: its database, effects and relationships.</summary>

@@ -10,7 +10,7 @@ public class InvDatabase : MonoBehaviour
     public InvItem fist;
     public string lastEquippedWeaponType;
     public string startingHeadPiece;
-    public int maxSlots = 20;
+    private const int MaxSlots = 20;
 
     public bool HasItem(string itemName) => FindItem(itemName) != null;
 
@@ -39,7 +39,7 @@ public class InvDatabase : MonoBehaviour
     {
     }
 
-    public bool hasEmptySlot() => InvItemList.Count < maxSlots;
+    public bool hasEmptySlot() => InvItemList.Count < MaxSlots;
 
     public bool hasEmptySlotForItem(InvItem item) => hasEmptySlot() || (item.stackable && HasItem(item.invItemName));
 

@@ -17,7 +17,6 @@ public class PlayfieldObject : MonoBehaviour
     public ObjectMultAgent oma = new ObjectMultAgent();
     public ObjectMult objectMult = new ObjectMult();
     public NetworkInstanceId objectNetID;
-    public Agent playfieldObjectAgent;
     public Melee playfieldObjectMelee;
     public Bullet playfieldObjectBullet;
     public Item playfieldObjectItem;

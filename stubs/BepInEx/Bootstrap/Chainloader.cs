@@ -2,7 +2,6 @@
 // under the game's folder, loads each plug-in DLL found in BepInEx/plugins and creates every
 // [BepInPlugin] class in it as a component on a new GameObject, which runs its Awake as Unity does.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,8 +15,6 @@ namespace BepInEx.Bootstrap
 
         public static string PluginPath { get; private set; } = Path.Combine("BepInEx", "plugins");
 
-        public static List<BaseUnityPlugin> Plugins { get; } = new List<BaseUnityPlugin>();
-
         public static void Initialize(string gameRootPath)
         {
             ConfigPath = Path.Combine(gameRootPath, "BepInEx", "config");
@@ -30,15 +27,12 @@ namespace BepInEx.Bootstrap
         {
             foreach (string path in Directory.GetFiles(PluginPath, "*.dll"))
             {
-                string fullName = AssemblyName.GetAssemblyName(path).FullName;
-                Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.FullName == fullName)
-                    ?? Assembly.LoadFrom(path);
-                foreach (Type type in assembly.GetTypes().Where(t => typeof(BaseUnityPlugin).IsAssignableFrom(t) && !t.IsAbstract))
+                foreach (Type type in Assembly.LoadFrom(path).GetTypes().Where(t => typeof(BaseUnityPlugin).IsAssignableFrom(t) && !t.IsAbstract))
                 {
                     BepInPlugin info = type.GetCustomAttribute<BepInPlugin>();
                     if (info != null)
                     {
-                        Plugins.Add((BaseUnityPlugin)new GameObject(info.Name).AddComponent(type));
+                        new GameObject(info.Name).AddComponent(type);
                     }
                 }
             }
