@@ -107,6 +107,28 @@ namespace ZaldatoNPCPMod.Tests
         }
 
         [Fact]
+        public void BatRelicKeepsBatsWholeAndRavagingSoulTakesOneFromBullets()
+        {
+            GameController gc = TestGame.Floor(1);
+            Agent shooter = TestGame.Spawn(gc, "Cop");
+            shooter.inventory.AddItem("ItemMNPCP_RelicPureBat");
+            InvItem bat = shooter.inventory.AddItem("BaseballBat", 50);
+            InvItem knife = shooter.inventory.AddItem("Knife", 50);
+            Agent soul = TestGame.Spawn(gc, "Hobo", 5f);
+            soul.agentRealName = "Ravaging Soul";
+            soul.gaveBlood = 7;
+
+            shooter.inventory.DepleteMelee(5, bat);
+            shooter.inventory.DepleteMelee(5, knife);
+            Bullet bullet = gc.spawnerMain.SpawnBullet(shooter.tr.position, bulletStatus.Normal, shooter);
+            bullet.damage = 30;
+            bullet.RayHit(soul);
+
+            Assert.Equal((50, 45), (bat.invItemCount, knife.invItemCount));
+            Assert.Equal(soul.healthMax - 1, soul.health);
+        }
+
+        [Fact]
         public void ModEffectsHaveTheirDurationsAndClasses()
         {
             GameController gc = TestGame.Floor(1);

@@ -46,12 +46,8 @@ public class Bullet : PlayfieldObject
     public string statusEffect;
     public Movement movement;
 
-    /// <summary>The bullet hits the object; an agent is damaged by it.</summary>
+    /// <summary>The ray the bullet casts meets the object; no physics here, so nothing follows.</summary>
     public void RayHit(PlayfieldObject myObject)
     {
-        if (myObject.isAgent)
-        {
-            ((Agent)myObject).Damage(this);
-        }
     }
 }
