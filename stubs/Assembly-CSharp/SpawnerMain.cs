@@ -35,7 +35,7 @@ public class SpawnerMain : MonoBehaviour
         return agent;
     }
 
-    /// <summary>An item on the ground, on a GameObject tagged "Item".</summary>
+    /// <summary>An item on the ground, on a GameObject tagged "Item"; money is also listed as money.</summary>
     public Item SpawnItem(Vector3 itemPos, InvItem item)
     {
         var go = new GameObject(item.invItemName) { tag = "Item" };
@@ -46,6 +46,10 @@ public class SpawnerMain : MonoBehaviour
         spawned.playfieldObjectType = "Item";
         spawned.isItem = true;
         gc.itemList.Add(spawned);
+        if (item.invItemName == "Money")
+        {
+            gc.moneyList.Add(spawned);
+        }
         return spawned;
     }
 
