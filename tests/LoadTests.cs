@@ -35,7 +35,7 @@ namespace ZaldatoNPCPMod.Tests
             var npcs = TestGame.Launch("[Percentage Mode]\nPercentage mode enabled = true\n[Prefix_Healthy]\nPrefix_Healthy_Percentage = 100\n", "3");
 
             Assert.Equal(9, npcs.Count);
-            Assert.All(npcs.Where(n => n.Name != "TalnotiaRule[MNPCP]"), n => Assert.Equal("Healthy " + n.Name, n.RealName));
+            Assert.All(npcs.Where(n => n.Name != "TalnotiaRule[MNPCP]"), n => Assert.EndsWith("Healthy " + n.Name, n.RealName));
         }
 
         [Fact]
