@@ -16,11 +16,11 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
 
-        public Transform transform => gameObject?.transform;
+        public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>() => gameObject == null ? (this is T self ? self : default) : gameObject.GetComponent<T>();
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
 
-        public bool CompareTag(string tag) => gameObject != null && gameObject.CompareTag(tag);
+        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
     }
 
     public class Behaviour : Component
