@@ -69,7 +69,7 @@ namespace BrisaNix.Items
             RogueLibs.CreateCustomItem<ItemMNPCP_RelicBagLooter>()
                 .WithName(i2Name)
                 .WithDescription(i2Desc)
-                .WithSprite(Resources.S_EpicRelic)
+                .WithSprite(Properties.Resources.S_EpicRelic)
                 .WithUnlock(new ItemUnlock
                 {
                     UnlockCost = 0,

@@ -79,7 +79,7 @@ namespace BrisaNix.Items
             RogueLibs.CreateCustomItem<ItemMNPCP_RelicMedusa>()
                 .WithName(i2Name)
                 .WithDescription(i2Desc)
-                .WithSprite(Resources.S_UncommonRelic3)
+                .WithSprite(Properties.Resources.S_UncommonRelic3)
                 .WithUnlock(new ItemUnlock
                 {
                     UnlockCost = 0,

@@ -68,7 +68,7 @@ namespace BrisaNix.Items
             RogueLibs.CreateCustomItem<ItemMNPCP_RelicPureBat>()
                 .WithName(i2Name)
                 .WithDescription(i2Desc)
-                .WithSprite(Resources.S_LegendaryRelic)
+                .WithSprite(Properties.Resources.S_LegendaryRelic)
                 .WithUnlock(new ItemUnlock
                 {
                     UnlockCost = 0,
