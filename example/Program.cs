@@ -45,8 +45,8 @@ namespace Example
             Console.WriteLine("Floor " + floor + (mutators.Length > 0 ? ", mutators: " + string.Join(" ", mutators) : ""));
             foreach (Agent agent in gc.agentList.Where(a => a.isPlayer == 0))
             {
-                Console.WriteLine(string.Format("{0,-20} gaveBlood {1,2}  strength {2,2} endurance {3,3} accuracy {4,2} speed {5,2}  {6}",
-                    agent.agentName, agent.gaveBlood, agent.strengthStatMod, agent.enduranceStatMod, agent.accuracyStatMod, agent.speedStatMod, agent.agentRealName));
+                Console.WriteLine(string.Format("{0,-20} gaveBlood {1,2}  healthMax {7,6}  strength {2,2} endurance {3,3} accuracy {4,2} speed {5,2}  {6}",
+                    agent.agentName, agent.gaveBlood, agent.strengthStatMod, agent.enduranceStatMod, agent.accuracyStatMod, agent.speedStatMod, agent.agentRealName, agent.healthMax));
             }
         }
 

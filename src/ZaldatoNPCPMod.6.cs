@@ -61,6 +61,7 @@ namespace BrisaNix
 						// add another prefix in front of the name. A value of 0 or less means no
 						// agent is changed.
 						j += ZaldatoNPCPMod.PrefixStackAmount;
+						bool emHealthCut = false;
 						while (j > 0)
 						{
 							j--;
@@ -2492,10 +2493,14 @@ namespace BrisaNix
 								}
 								if (___gc.sessionDataBig.challenges.Contains("EM[MNPCP]") && agent.gaveBlood >= 7)
 								{
-									// This cuts maximum health to a quarter, for example 200
-									// becomes 50. The current health is refilled to the new
+									// This cuts maximum health to a quarter once, for example
+									// 200 becomes 50. The current health is refilled to the new
 									// maximum at the end.
-									agent.healthMax = agent.healthMax * 0.25f;//decrease
+									if (!emHealthCut)
+									{
+										agent.healthMax = agent.healthMax * 0.25f;//decrease
+										emHealthCut = true;
+									}
 									agent.modGunSkill = 0;
 									agent.modToughness = 0;
 									agent.modMeleeSkill = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -47,8 +48,8 @@ namespace ZaldatoNPCPMod.Tests
             return player;
         }
 
-        /// <summary>Launches the example host in a copy of this folder with the given settings file; its NPC lines as (agentName, gaveBlood, agentRealName).</summary>
-        public static List<(string Name, int GaveBlood, string RealName)> Launch(string settings, params string[] args)
+        /// <summary>Launches the example host in a copy of this folder with the given settings file; its NPC lines as (agentName, gaveBlood, agentRealName, healthMax).</summary>
+        public static List<(string Name, int GaveBlood, string RealName, float HealthMax)> Launch(string settings, params string[] args)
         {
             string root = Path.Combine(Path.GetTempPath(), "npcp-launch-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "BepInEx", "config"));
@@ -62,12 +63,12 @@ namespace ZaldatoNPCPMod.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             };
-            var npcs = new List<(string, int, string)>();
+            var npcs = new List<(string, int, string, float)>();
             using (Process process = Process.Start(start))
             {
-                foreach (Match m in Regex.Matches(process.StandardOutput.ReadToEnd(), @"^(\S+)\s+gaveBlood\s+(-?\d+).*speed\s+-?\d+  (.*)$", RegexOptions.Multiline))
+                foreach (Match m in Regex.Matches(process.StandardOutput.ReadToEnd(), @"^(\S+)\s+gaveBlood\s+(-?\d+)\s+healthMax\s+(\S+).*speed\s+-?\d+  (.*)$", RegexOptions.Multiline))
                 {
-                    npcs.Add((m.Groups[1].Value, int.Parse(m.Groups[2].Value), m.Groups[3].Value.TrimEnd('\r')));
+                    npcs.Add((m.Groups[1].Value, int.Parse(m.Groups[2].Value), m.Groups[4].Value.TrimEnd('\r'), float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture)));
                 }
                 process.WaitForExit();
             }

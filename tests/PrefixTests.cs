@@ -66,6 +66,15 @@ namespace ZaldatoNPCPMod.Tests
         }
 
         [Fact]
+        public void EmBossHealthIsCutToAQuarterOnceWhenPrefixesStack()
+        {
+            var npcs = TestGame.Launch("[Prefix Stacking]\nPrefix stack amount = 3\n", "3", "EM[MNPCP]");
+
+            Assert.All(npcs.Where(n => n.GaveBlood >= 7), n => Assert.Equal(25f, n.HealthMax));
+            Assert.Contains(npcs, n => n.GaveBlood >= 7);
+        }
+
+        [Fact]
         public void ChallengerModeSharpensNpcsEachFrameExceptWhilePaused()
         {
             GameController gc = TestGame.Floor(1, "CM[MNPCP]");
