@@ -52,8 +52,11 @@ namespace BrisaNix
                             if (___agent.agentInvDatabase.hasEmptySlotForItem(item.invItem) && !item.fellInHole && item.curTileData.prison == ___agent.curTileData.prison && !item.dontStealFromGround && (___agent.curTileData.prison <= 0 || ___agent.curTileData.chunkID == item.curTileData.chunkID) && ___agent.curPosX - 5f < item.curPosition.x && ___agent.curPosX + 5f > item.curPosition.x && ___agent.curPosY - 5f < item.curPosition.y && ___agent.curPosY + 5f > item.curPosition.y && ___agent.movement.HasLOSObjectNormal(item))
                             {
                                 // Saving the current goal first lets the agent return to it after
-                                // the GoGet goal finishes.
-                                ___agent.SetPreviousDefaultGoal(___agent.defaultGoal);
+                                // the GoGet goal finishes; a GoGet goal already set is not saved.
+                                if (___agent.defaultGoal != "GoGet")
+                                {
+                                    ___agent.SetPreviousDefaultGoal(___agent.defaultGoal);
+                                }
                                 ___agent.SetDefaultGoal("GoGet");
                                 ___agent.SetGoGettingTarget(item);
                                 ___agent.stoleStuff = true;
