@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -68,7 +67,7 @@ namespace ZaldatoNPCPMod.Tests
             {
                 foreach (Match m in Regex.Matches(process.StandardOutput.ReadToEnd(), @"^(\S+)\s+gaveBlood\s+(-?\d+)\s+healthMax\s+(\S+).*speed\s+-?\d+  (.*)$", RegexOptions.Multiline))
                 {
-                    npcs.Add((m.Groups[1].Value, int.Parse(m.Groups[2].Value), m.Groups[4].Value.TrimEnd('\r'), float.Parse(m.Groups[3].Value, CultureInfo.InvariantCulture)));
+                    npcs.Add((m.Groups[1].Value, int.Parse(m.Groups[2].Value), m.Groups[4].Value.TrimEnd('\r'), float.Parse(m.Groups[3].Value)));
                 }
                 process.WaitForExit();
             }
